@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class TextSizer : MonoBehaviour
+{
+
+    public GUIText[] Texts;
+    int TextValue;
+    public int Value;
+    void Awake()
+    {
+        TextValue = Screen.width;
+    }
+    // Use this for initialization
+    void Start()
+    {
+
+        for (int i = 0; i < Texts.Length; i++)
+        {
+            // Integer division: 1080 px with Value 30 gives 36. A Value of zero throws.
+            Texts[i].fontSize = TextValue / Value;
+        }
+    }
+}

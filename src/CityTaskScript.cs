@@ -231,9 +231,7 @@ public class CityTaskScript : MonoBehaviour {
 					
 				if(animalno == 7)
 				{			
-						// The People target is always 1, yet TargetCount adds the random target,
-						// so the timer can count more than the card's goal.
-						Count_People = 1;
+						Count_People = target;
 						TargetCount = TargetCount + target;
 			}
                 

@@ -235,7 +235,7 @@ public class DinoCollider : MonoBehaviour
         if (Obj.gameObject.tag == "RoadBarrier" && Obj.gameObject.GetComponent<Rigidbody>() == null)
         {
             ScoreInGame += 3;
-            Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 5, Obj.transform.position);
+            Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 3, Obj.transform.position);
             ForceObj(45, Obj.gameObject);
 
         }
@@ -244,7 +244,7 @@ public class DinoCollider : MonoBehaviour
         if (Obj.gameObject.tag == "SignBoard" && Obj.gameObject.GetComponent<Rigidbody>() == null)
         {
             ScoreInGame += 10;
-            Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 5, Obj.transform.position);
+            Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 10, Obj.transform.position);
             ForceObj(55, Obj.gameObject);
             Count_HouserTrailer += 1;
             if (CityTaskScript.myScript.Count_HouseTrailer > 0 && Count_HouserTrailer <= CityTaskScript.myScript.Count_HouseTrailer)

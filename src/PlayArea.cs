@@ -211,6 +211,13 @@ public class PlayArea : MonoBehaviour {
 				ButtonEventUp(Input.mousePosition);
 			}
 		}
+
+		// The back key during play opens the exit popup with time stopped.
+		if(Input.GetKeyDown(KeyCode.Escape) && Is_GameStarted)
+		{
+			ExitPopUp_In();
+			TimeOff();
+		}
 	
 		// Rewritten every frame as "done / total" from whichever task script matches the scene.
 		// Any scene that is not "City_Theme" reads the forest script.
@@ -247,6 +254,9 @@ public class PlayArea : MonoBehaviour {
 			// threshold therefore makes them tappable only while the pause panel is showing.
 			if(Btn_Pause.GetComponent<GUITexture>().color.a >= 0.5f)
 			{
+				// Time stops once the last pause item has faded in.
+				PauseIn();
+				Invoke("TimeOff", 0.7f);
 			}
 		}
 
@@ -480,15 +490,14 @@ public class PlayArea : MonoBehaviour {
 						{
 							if(Application.loadedLevelName == "City_Theme")
 							{
-								// Only the city branch restarts time and marks the game started
-								// here.
+								// The forest branch starts play through GameOn.
 								Time.timeScale = 1.0f;
 								Is_GameStarted = true;
 								MissionsTask.GetComponent<CityTaskScript>().TaskOut();
 							}
 							else if(Application.loadedLevelName == "Forest_Final")
 							{
-								MissionsTask.GetComponent<ForestTaskScript>().TaskOut();
+								GameOn();
 								print("r1");
 							}
 						}
@@ -845,6 +854,15 @@ public class PlayArea : MonoBehaviour {
 
 	public void CheckUnLocks()
 	{
+		// The next level of the theme is unlocked, up to the last: city 25, forest 10.
+		if(Application.loadedLevelName == "City_Theme")
+		{
+			PlayerProgress.gameData.cityUnlockedLevels = Mathf.Max(PlayerProgress.gameData.cityUnlockedLevels, Mathf.Min(CityTaskScript.myScript.CurrentLevel + 1, 25));
+		}
+		else if(Application.loadedLevelName == "Forest_Final")
+		{
+			PlayerPrefs.SetInt(MyGameprefs.UnLckLevels2, Mathf.Max(PlayerPrefs.GetInt(MyGameprefs.UnLckLevels2), Mathf.Min(ForestTaskScript.myScript.CurrentLevel + 1, 10)));
+		}
 	}
 
 	public void Check_UnLckAllPopUps()

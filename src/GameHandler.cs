@@ -1,0 +1,32 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows the end pages of a level through PlayArea.
+/// </summary>
+public class GameHandler : MonoBehaviour {
+
+	public static GameHandler ins;
+
+	void Awake ()
+	{
+		ins = this;
+	}
+
+	/// <summary>
+	/// The complete page, whose buttons come in once the popup is up.
+	/// </summary>
+	public void ShowCompletePage ()
+	{
+		PlayArea.mYScript.LevelUpPopup();
+		PlayArea.mYScript.Invoke("LCBtnsAnimIn", 0.7f);
+	}
+
+	/// <summary>
+	/// The fail page; its buttons come in after the panel, title and stars.
+	/// </summary>
+	public void ShowFailPage ()
+	{
+		PlayArea.mYScript.LevelFailPopUp();
+		PlayArea.mYScript.Invoke("LFBtnsAnimIn", 1.2f);
+	}
+}

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum KeyCode { UpArrow, DownArrow, LeftArrow, RightArrow, Escape, Space }
+	public enum KeyCode { UpArrow, DownArrow, LeftArrow, RightArrow, Escape }
 
 	public enum ForceMode { Force, Impulse }
 
@@ -37,8 +37,8 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get; internal set; } = 1280;
-		public static int height { get; internal set; } = 720;
+		public static int width { get; } = 1280;
+		public static int height { get; } = 720;
 	}
 
 	public static class Application

@@ -61,15 +61,18 @@ public static class Scenes
 
 	/// <summary>
 	/// Gives each unwired GUITexture, GUIText, Texture or GameObject field of script a blank object
-	/// named after the field (a GameObject named Sound... gets an AudioSource); the fields named in
-	/// keepNull stay unwired, as the scripts allow.
+	/// named after the field (a transparent texture with a small rect of its own along the bottom
+	/// edge; a GameObject named Sound... gets an AudioSource); the fields named in keepNull stay
+	/// unwired, as the scripts allow.
 	/// </summary>
+	static int blanks;
+
 	static void Fill(object script, params string[] keepNull)
 	{
 		foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
 		{
 			if (f.GetValue(script) != null || keepNull.Contains(f.Name)) continue;
-			if (f.FieldType == typeof(GUITexture)) f.SetValue(script, Texture(f.Name, 0f, 0f, 0f, 0f, 0f));
+			if (f.FieldType == typeof(GUITexture)) f.SetValue(script, Texture(f.Name, 0.01f + 0.02f * (blanks++ % 50), 0.01f, 0.02f, 0.02f, 0f));
 			else if (f.FieldType == typeof(GUIText)) f.SetValue(script, Label(f.Name, 0f, 0f));
 			else if (f.FieldType == typeof(Texture)) f.SetValue(script, new Texture { name = f.Name });
 			else if (f.FieldType == typeof(GameObject))
@@ -110,25 +113,16 @@ public static class Scenes
 		hud.MissionsTask = missions;
 		hud.Panel_Task = panel;
 		Fill(hud, "Intro_Text", "Text_Congo", "Help1_Text1", "Help1_Text2");
+		dynamic task = city ? missions.GetComponent<CityTaskScript>() : missions.GetComponent<ForestTaskScript>();
+		task.PanelTask = panel;
+		task.Ttl_missions = Texture("Ttl_missions", 0.5f, 0.8f, 0.3f, 0.1f, 0.5f);
+		task.BlackPng = hud.BlackPNG;
+		task.tasks = cards;
+		task.taskimg = sprites;
 		if (city)
 		{
-			CityTaskScript task = missions.GetComponent<CityTaskScript>();
-			task.PanelTask = panel;
-			task.Ttl_missions = Texture("Ttl_missions", 0.5f, 0.8f, 0.3f, 0.1f, 0.5f);
-			task.BlackPng = hud.BlackPNG;
-			task.tasks = cards;
-			task.taskimg = sprites;
 			task.nos = new System.Collections.Generic.List<int>();
 			Fill(task);
-		}
-		else
-		{
-			ForestTaskScript task = missions.GetComponent<ForestTaskScript>();
-			task.PanelTask = panel;
-			task.Ttl_missions = Texture("Ttl_missions", 0.5f, 0.8f, 0.3f, 0.1f, 0.5f);
-			task.BlackPng = hud.BlackPNG;
-			task.tasks = cards;
-			task.taskimg = sprites;
 		}
 
 		// The target counters: five texts over five panels on the target panel.
@@ -165,18 +159,9 @@ public static class Scenes
 		}).ToArray();
 		controller.startpos = startpos;
 		Fill(controller);
-		if (city)
-		{
-			DinoCollider collider = dino.GetComponent<DinoCollider>();
-			collider.Text_ScoreInGame = hud.Text_Score;
-			Fill(collider);
-		}
-		else
-		{
-			DinoCollider_F collider = dino.GetComponent<DinoCollider_F>();
-			collider.Text_ScoreInGame = hud.Text_Score;
-			Fill(collider);
-		}
+		dynamic collider = city ? dino.GetComponent<DinoCollider>() : dino.GetComponent<DinoCollider_F>();
+		collider.Text_ScoreInGame = hud.Text_Score;
+		Fill(collider);
 
 		// What the dino smashes: a few objects of each tag, ahead of it.
 		string[] tags = city ? CityTags : ForestTags;
@@ -283,25 +268,25 @@ public static class Scenes
 		// The daily-reward page, dragged sideways.
 		DailyReward_Scroll daily = Make("DailyReward", Vector3.zero, null, typeof(DailyReward_Scroll)).GetComponent<DailyReward_Scroll>();
 		daily.Is_DailRewardPage = true;
-		daily.DragableObj = Make("RewardDays", new Vector3(0f, 0.6f, 0f), null);
+		daily.DragableObj = Texture("RewardDays", 0.5f, 0.6f, 1.5f, 0.2f, 0.5f).gameObject;
 		daily.ScrollerObj = Make("RewardScroller", new Vector3(0.36f, 0.42f, 0f), null);
 		daily.TouchTexture = Texture("DailyRewardPage", 0.5f, 0.6f, 0.8f, 0.3f, 0.5f);
 		daily.Camera_DR = camera.GetComponent<Camera>();
-		daily.SpeedScroll = 10;
-		daily.Maxlimit = -2f;
+		daily.SpeedScroll = 1;
+		daily.Maxlimit = -0.5f;
 		daily.Minlimit = 0.5f;
 
 		// The upgrade page, dragged up and down.
 		Upgrade_Scroll upgrade = Make("Upgrade", Vector3.zero, null, typeof(Upgrade_Scroll)).GetComponent<Upgrade_Scroll>();
 		upgrade.Is_UpgradePage = true;
-		upgrade.DragableObj = Make("UpgradeList", new Vector3(0.5f, 0.2f, 0f), null);
+		upgrade.DragableObj = Texture("UpgradeList", 0.5f, 0.2f, 0.7f, 0.6f, 0.5f).gameObject;
 		upgrade.ScrollerObj = Make("UpgradeScroller", new Vector3(0.95f, 0.3f, 0f), null);
 		upgrade.TouchTexture = Texture("UpgradePage", 0.5f, 0.25f, 0.8f, 0.3f, 0.5f);
 		upgrade.Camera_DR = daily.Camera_DR;
 		upgrade.Camera_Popup = Make("Popup Camera", Vector3.zero, null, typeof(Camera)).GetComponent<Camera>();
 		upgrade.Camera_Popup.gameObject.SetActive(false);
-		upgrade.SpeedScroll = 10;
-		upgrade.Maxlimit = 1.5f;
+		upgrade.SpeedScroll = 1;
+		upgrade.Maxlimit = 0.5f;
 		upgrade.Minlimit = 0f;
 
 		ShareButtons share = Make("ShareButtons", Vector3.zero, null, typeof(ShareButtons)).GetComponent<ShareButtons>();

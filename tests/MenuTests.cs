@@ -14,10 +14,10 @@ public class MenuTests
 		Host.Frames(1);
 		Vector3 start = Named("RewardDays").position;
 		Host.Run("drag DailyRewardPage -200 0");
-		Assert.True(Named("RewardDays").position.x < start.x - 0.5f);
+		Assert.Equal(start.x - 0.2f, Named("RewardDays").position.x, 1);
 		Assert.Equal(start.y, Named("RewardDays").position.y);
 		Host.Run("drag DailyRewardPage 800 0");
-		Assert.True(Named("RewardDays").position.x > 1f);
+		Assert.True(Named("RewardDays").position.x > 0.55f);
 		Play.Seconds(2);
 		Assert.Equal(0.5f, Named("RewardDays").position.x, 2);
 	}
@@ -29,10 +29,10 @@ public class MenuTests
 		Host.Frames(1);
 		Vector3 start = Named("UpgradeList").position;
 		Host.Run("drag UpgradePage 0 100");
-		Assert.True(Named("UpgradeList").position.y > start.y + 0.5f);
+		Assert.Equal(start.y + 0.1f, Named("UpgradeList").position.y, 1);
 		Assert.Equal(start.x, Named("UpgradeList").position.x);
 		Host.Run("drag UpgradePage 0 -800");
-		Assert.True(Named("UpgradeList").position.y < -1f);
+		Assert.True(Named("UpgradeList").position.y < -0.05f);
 		Play.Seconds(2);
 		Assert.Equal(0f, Named("UpgradeList").position.y, 2);
 	}

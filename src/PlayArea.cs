@@ -266,7 +266,8 @@ public class PlayArea : MonoBehaviour {
 			if(Btn_Resume.GetComponent<GUITexture>().color.a >= 0.5f)
 			{
 				// Time is resumed before the fade-out, because the pause panel is shown with time
-				// stopped.
+				// stopped. A resume before the panel has faded in keeps time running.
+				CancelInvoke("TimeOff");
 				Time.timeScale = 1.0f;
 				PauseOut();
 			}

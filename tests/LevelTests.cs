@@ -68,6 +68,12 @@ public class LevelTests
 		Play.Seconds(1);
 		Assert.True(GameTimerHandler.myScript.mf_LevelCompleteTimer < clock - 0.9f);
 		Assert.DoesNotContain("picture Btn_Resume", Host.Show());
+		// A resume as soon as it can be tapped, before the rest has faded in.
+		Host.Run("tap Btn_Pause");
+		Play.Seconds(0.5f);
+		Host.Run("tap Btn_Resume");
+		Play.Seconds(1);
+		Assert.Equal(1f, Time.timeScale);
 	}
 
 	[Fact]

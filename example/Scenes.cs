@@ -59,14 +59,14 @@ public static class Scenes
 		return t;
 	}
 
+	static int blanks;
+
 	/// <summary>
 	/// Gives each unwired GUITexture, GUIText, Texture or GameObject field of script a blank object
 	/// named after the field (a transparent texture with a small rect of its own along the bottom
 	/// edge; a GameObject named Sound... gets an AudioSource); the fields named in keepNull stay
 	/// unwired, as the scripts allow.
 	/// </summary>
-	static int blanks;
-
 	static void Fill(object script, params string[] keepNull)
 	{
 		foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))

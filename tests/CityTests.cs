@@ -16,7 +16,7 @@ public class CityTests
 			CityTaskScript task = CityTaskScript.myScript;
 			Assert.Equal(level, task.CurrentLevel);
 			Assert.Equal(cards[level - 1], Play.Card(task.tasks, 0));
-			Assert.False(task.tasks[1].activeSelf);
+			Assert.False(task.tasks[1].activeInHierarchy);
 			Assert.Equal(level == 1 ? 1 : 2, task.TargetCount);
 			Assert.Equal(level == 1 ? 60f : 90f, GameTimerHandler.myScript.mf_LevelCompleteTimer);
 			Rect picture = task.taskimg[task.nos[0]].rect;
@@ -32,7 +32,7 @@ public class CityTests
 		{
 			Play.City(25);
 			CityTaskScript task = CityTaskScript.myScript;
-			string[] shown = task.tasks.Where(c => c.activeSelf).Select(c => Play.Card(task.tasks, System.Array.IndexOf(task.tasks, c))).ToArray();
+			string[] shown = task.tasks.Where(c => c.activeInHierarchy).Select(c => Play.Card(task.tasks, System.Array.IndexOf(task.tasks, c))).ToArray();
 			int[] asked = shown.Select(text => int.Parse(text.Split(' ')[1])).ToArray();
 			Assert.Equal(asked.Sum(), task.TargetCount);
 			Assert.Equal(task.TargetCount, task.Count_Hydrant + task.Count_ElectrcBox + task.Count_Tree + task.Count_MailBox + task.Count_HouseTrailer
@@ -96,7 +96,7 @@ public class CityTests
 		Assert.Equal(dino.startpos.transform.position, dino.transform.position);
 		Assert.False(dino.GetComponent<Common>().die);
 		Assert.Equal(0, model.GetInteger("Attack"));
-		Assert.True(dino.MyDino[0].activeSelf);
+		Assert.True(dino.MyDino[0].activeInHierarchy);
 	}
 
 	[Fact]

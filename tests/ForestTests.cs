@@ -23,7 +23,7 @@ public class ForestTests
 			Assert.Equal(level < 4 ? 1 : 1 + level / 4, targets.Count(n => n > 0));
 			Assert.Equal(targets.Sum(), task.TargetCount);
 			Assert.Equal(Play.ClockFor(task.TargetCount), GameTimerHandler.myScript.mf_LevelCompleteTimer);
-			Assert.Equal(targets.Count(n => n > 0), task.tasks.Count(c => c.activeSelf));
+			Assert.Equal(targets.Count(n => n > 0), task.tasks.Count(c => c.activeInHierarchy));
 		}
 		Play.Forest(2);
 		Assert.Equal("Destroy 2 Sheep", Play.Card(ForestTaskScript.myScript.tasks, 0));
@@ -49,7 +49,7 @@ public class ForestTests
 		Host.Touch("Sheep");
 		Assert.True(DinoCollider_F.myScript.Is_LeveComplete);
 		Play.Seconds(1);
-		Assert.True(PlayArea.mYScript.LevelWin_PopUp.activeSelf);
+		Assert.True(PlayArea.mYScript.LevelWin_PopUp.activeInHierarchy);
 		Assert.Equal(3, PlayerPrefs.GetInt(MyGameprefs.UnLckLevels2));
 	}
 

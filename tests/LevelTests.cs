@@ -16,7 +16,7 @@ public class LevelTests
 	public void MeetingTheTargetsShowsTheCompletePage()
 	{
 		CompleteLevel(1);
-		Assert.True(PlayArea.mYScript.LevelWin_PopUp.activeSelf);
+		Assert.True(PlayArea.mYScript.LevelWin_PopUp.activeInHierarchy);
 		Assert.False(GameTimerHandler.myScript.Is_LevelFail);
 		// The first game brings in its own home button.
 		Assert.Equal(1, PlayArea.mYScript.Btn_Home_Lc2.GetComponent<Animator>().GetInteger("PlayCount"));
@@ -30,7 +30,7 @@ public class LevelTests
 		Host.Run("tap Panel_Task");
 		Play.Seconds(62);
 		Assert.True(GameTimerHandler.myScript.Is_LevelFail);
-		Assert.False(PlayArea.mYScript.LevelWin_PopUp.activeSelf);
+		Assert.False(PlayArea.mYScript.LevelWin_PopUp.activeInHierarchy);
 		Assert.Equal(0.23f, PlayArea.mYScript.Btn_Retry_LF.transform.position.y, 3);
 		string screen = Host.Show();
 		Assert.Contains("text Text_Time: 0:00\n", screen);
@@ -123,7 +123,7 @@ public class LevelTests
 	public void CompletingTheLastLevelKeepsItTheLast()
 	{
 		CompleteLevel(25);
-		Assert.True(PlayArea.mYScript.LevelWin_PopUp.activeSelf);
+		Assert.True(PlayArea.mYScript.LevelWin_PopUp.activeInHierarchy);
 		Assert.Equal(25, PlayerProgress.gameData.cityUnlockedLevels);
 	}
 
@@ -159,7 +159,7 @@ public class LevelTests
 		Host.Touch("Vehicle");
 		Play.Seconds(601);
 		Assert.True(GameTimerHandler.myScript.Is_LevelFail);
-		Assert.False(PlayArea.mYScript.LevelWin_PopUp.activeSelf);
+		Assert.False(PlayArea.mYScript.LevelWin_PopUp.activeInHierarchy);
 		screen = Host.Show();
 		Assert.Contains("picture Ttl_TimesUp", screen);
 		Assert.Contains("text Text_Score_Lc: 20\n", screen);

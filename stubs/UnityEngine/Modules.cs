@@ -72,7 +72,7 @@ namespace UnityEngine
 	/// <summary>A full-screen perspective camera looking along its +z.</summary>
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60f;
+		const float fieldOfView = 60f;
 		public float[] layerCullDistances { get; set; } = new float[32];
 
 		/// <summary>The active camera tagged MainCamera.</summary>

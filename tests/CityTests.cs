@@ -141,7 +141,7 @@ public class CityTests
 		Host.Touch("People");
 		Assert.Equal(0, DinoCollider.myScript.ScoreInGame);
 		Assert.Equal("People", person.tag);
-		GameObject.FindGameObjectWithTag("Dino").GetComponent<Animator>().SetInteger("Attack", 1);
+		Play.Attack();
 		Host.Touch("People");
 		Assert.Equal(25, DinoCollider.myScript.ScoreInGame);
 		Assert.Equal(1, DinoCollider.myScript.Count_People);

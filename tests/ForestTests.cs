@@ -63,7 +63,7 @@ public class ForestTests
 		Host.Touch("DinoChild2");
 		Assert.Equal(5, DinoCollider_F.myScript.ScoreInGame);
 		Assert.Equal("DinoChild2", dinosaur.tag);
-		GameObject.FindGameObjectWithTag("Dino").GetComponent<Animator>().SetInteger("Attack", 1);
+		Play.Attack();
 		Host.Touch("DinoChild2");
 		Assert.Equal(105, DinoCollider_F.myScript.ScoreInGame);
 		Assert.Equal(1, DinoCollider_F.myScript.Count_Prasaaurolophs);
@@ -71,7 +71,7 @@ public class ForestTests
 	}
 
 	[Fact]
-	public void AnimalsRoamUntilTheyDie()
+	public void AnimalsRoamWhileAlive()
 	{
 		Play.Forest(1);
 		GameObject cow = GameObject.FindGameObjectWithTag("Cow");

@@ -39,11 +39,14 @@ static class Play
 		return targetCount == 1 ? 60 : targetCount == 2 ? 90 : targetCount <= 4 ? 120 : 45 * targetCount;
 	}
 
+	/// <summary>The dino's model attacks.</summary>
+	public static void Attack() { GameObject.FindGameObjectWithTag("Dino").GetComponent<Animator>().SetInteger("Attack", 1); }
+
 	/// <summary>Smashes what the city level asks for, attacking for the people.</summary>
 	public static void MeetCityTargets()
 	{
 		CityTaskScript task = CityTaskScript.myScript;
-		GameObject.FindGameObjectWithTag("Dino").GetComponent<Animator>().SetInteger("Attack", 1);
+		Play.Attack();
 		(int count, string tag)[] asked =
 		{
 			(task.Count_Hydrant, "Hydrant"), (task.Count_ElectrcBox, "Electric_Boxes"), (task.Count_Tree, "Tree_Big"),

@@ -156,6 +156,8 @@ public class LevelTests
 		Assert.DoesNotContain("Text_TargetCount", screen);
 		Assert.DoesNotContain("picture TargetPanel ", screen);
 		Assert.DoesNotContain("Btn_Target ", screen);
+		Assert.DoesNotContain("Panel_Task", screen);
+		Assert.DoesNotContain("CardText", screen);
 		Host.Touch("Vehicle");
 		Play.Seconds(601);
 		Assert.True(GameTimerHandler.myScript.Is_LevelFail);

@@ -382,6 +382,7 @@ public class DinoCollider : MonoBehaviour
         {
             ForceObj(60, Obj.gameObject);
         }
+        Text_ScoreInGame.text = ScoreInGame.ToString();
     }
 
     public GameObject Sound_HumanSmash;

@@ -115,7 +115,7 @@ public class DinoCollider_F : MonoBehaviour
                 TextForTargets.myScript.LoadText4(Count_Sheep + "/" + ForestTaskScript.myScript.Count_Sheep);
                 Text_ScoreInGame.text = ScoreInGame.ToString();
                 // TargetCheck runs only when the hit counted toward a goal. Hits past the goal
-                // update neither the score text nor the completion state from this branch.
+                // do not recheck the completion state from this branch.
                 TargetCheck();
             }
 
@@ -481,6 +481,7 @@ public class DinoCollider_F : MonoBehaviour
             }
 
         }
+        Text_ScoreInGame.text = ScoreInGame.ToString();
     }
     /// <summary>
     /// Adds a Rigidbody, pushes the object along the dinosaur's movement scaled by speed, and

@@ -46,6 +46,9 @@ public class ForestTests
 		Assert.Equal(at, sheep.transform.position);
 		Assert.False(DinoCollider_F.myScript.Is_LeveComplete);
 		Assert.Contains("text Text_TargetCount: 1 / 2\n", Host.Show());
+		// A zebra is no target here, but its points still reach the HUD.
+		Host.Touch("Zebra");
+		Assert.Contains("text Text_Score: 200\n", Host.Show());
 		Host.Touch("Sheep");
 		Assert.True(DinoCollider_F.myScript.Is_LeveComplete);
 		Play.Seconds(1);

@@ -41,6 +41,7 @@ public static class Host
 			case "tap": Drag(word[1], 0f, 0f, 1); break;
 			case "drag": Drag(word[1], float.Parse(word[2], CultureInfo.InvariantCulture), float.Parse(word[3], CultureInfo.InvariantCulture), 10); break;
 			case "touch": Touch(word[1]); break;
+			case "jump": DinoController.myScript.JumpFromButton(); break;
 			case "pref":
 				if (int.TryParse(word[2], out int number)) PlayerPrefs.SetInt(word[1], number);
 				else PlayerPrefs.SetString(word[1], word[2]);
@@ -77,10 +78,16 @@ public static class Host
 		Frames(1);
 	}
 
-	/// <summary>The scene's name and what the screen shows: the texts and pictures drawn on it.</summary>
+	/// <summary>The scene's name and what the screen shows: where the dino the view follows is,
+	/// and the texts and pictures drawn on it.</summary>
 	public static string Show()
 	{
 		StringBuilder screen = new StringBuilder("scene " + Application.loadedLevelName + "\n");
+		if (Application.loadedLevelName == "City_Theme" || Application.loadedLevelName == "Forest_Final")
+		{
+			Transform dino = DinoController.myScript.transform;
+			screen.AppendLine("dino at " + dino.position + " facing " + dino.eulerAngles.y.ToString("F0", CultureInfo.InvariantCulture));
+		}
 		foreach (GameObject o in EngineHost.Objects.Where(o => o.activeInHierarchy))
 		{
 			GUIText label = o.GetComponent<GUIText>();

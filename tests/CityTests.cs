@@ -70,15 +70,15 @@ public class CityTests
 	{
 		Play.City(1);
 		Rigidbody body = DinoController.myScript.GetComponent<Rigidbody>();
-		DinoController.myScript.JumpFromButton();
+		Host.Run("jump");
 		Assert.Equal(3000f / body.mass, body.velocity.y, 3);
 		Play.Seconds(0.5f);
 		float falling = body.velocity.y;
-		DinoController.myScript.JumpFromButton();
+		Host.Run("jump");
 		Assert.Equal(falling, body.velocity.y);
 		Play.Seconds(0.6f);
 		falling = body.velocity.y;
-		DinoController.myScript.JumpFromButton();
+		Host.Run("jump");
 		Assert.Equal(falling + 3000f / body.mass, body.velocity.y, 3);
 	}
 
@@ -117,6 +117,10 @@ public class CityTests
 		Assert.Contains("text MainText: +5\n", screen);
 		Assert.Contains("text TargetText1: 1/2\n", screen);
 		Assert.Contains("text Text_TargetCount: 1 / 2\n", screen);
+		// Electric boxes are pushed before they score; the HUD still shows the whole score.
+		Host.Touch("Electric_Boxes");
+		Host.Touch("Electric_Boxes");
+		Assert.Contains("text Text_Score: 15\n", Host.Show());
 	}
 
 	[Fact]

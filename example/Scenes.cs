@@ -150,7 +150,7 @@ public static class Scenes
 		DinoController controller = dino.GetComponent<DinoController>();
 		controller.MyDino = new[] { "Trex", "Raptor", "anky", "Steg", "Spino" }.Select(name =>
 		{
-			GameObject model = Make(name, Vector3.zero, dino.transform, typeof(Animator));
+			GameObject model = Make(name, Vector3.zero, dino.transform, typeof(Animator), typeof(Animation));
 			model.tag = "Dino";
 			model.transform.localEulerAngles = new Vector3(0f, 90f, 0f);
 			Make("Playerpos", new Vector3(0f, 4f, -8f), model.transform).tag = "Playerpos";
@@ -188,6 +188,8 @@ public static class Scenes
 			GameObject enemy = Make("Enemy", new Vector3(40f, 0f, 30f), null, typeof(AIBehaviour), typeof(NavMeshAgent), typeof(Animator), typeof(Common), typeof(Collider));
 			enemy.tag = "Enemy";
 			enemy.GetComponent<AIBehaviour>().actiontime = 1f;
+			// A scene's array is empty, never null: this enemy has no waypoints.
+			enemy.GetComponent<AIBehaviour>().points = new GameObject[0];
 		}
 
 		Make("GameTimerHandler", Vector3.zero, null, typeof(GameTimerHandler));

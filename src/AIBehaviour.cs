@@ -177,8 +177,7 @@ public class AIBehaviour : MonoBehaviour
     }
 
     /// <summary>
-    /// Every 10 ticks patrolstart advances and wraps after 3, so points needs at least four
-    /// entries.
+    /// Every 10 ticks patrolstart advances to the next of the points, wrapping after the last.
     /// </summary>
     public void Timer()
     {
@@ -188,7 +187,7 @@ public class AIBehaviour : MonoBehaviour
             time1 = 0;
             CancelInvoke("Timer");
             patrolstart++;
-            if (patrolstart >= 4) patrolstart = 0;
+            if (patrolstart >= points.Length) patrolstart = 0;
             InvokeRepeating("Timer", 1, 1);
         }
     }
@@ -234,7 +233,7 @@ public class AIBehaviour : MonoBehaviour
 
         UnityEngine.AI.NavMeshHit navHit;
 
-        UnityEngine.AI.NavMesh.SamplePosition(randomDirection, out navHit, distance, 0);
+        UnityEngine.AI.NavMesh.SamplePosition(randomDirection, out navHit, distance, UnityEngine.AI.NavMesh.AllAreas);
 
         return navHit.position;
     }

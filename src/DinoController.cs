@@ -25,6 +25,7 @@ public class DinoController : MonoBehaviour
         // past the array length throws here.
         DinoCount = CharacterSelection.dino - 1;
         MyDino[DinoCount].SetActive(true);
+        CurrentDinoAnim = MyDino[DinoCount].GetComponent<Animation>();
         Sound_FootStepAudio = Sound_FootStep.GetComponent<AudioSource>();
     }
     /// <summary>
@@ -107,16 +108,16 @@ public class DinoController : MonoBehaviour
 
     public void WalkForward()
     {
-        transform.Translate(0.5f * MoveDir * Time.deltaTime);
+        transform.Translate(0.5f * MoveDir * Time.deltaTime, Space.World);
     }
 
     public void RunForward()
     {
-        transform.Translate(0.7f * MoveDir * Time.deltaTime);
+        transform.Translate(0.7f * MoveDir * Time.deltaTime, Space.World);
     }
     public void WalkBackward()
     {
-        transform.Translate(0.5f * MoveDir * Time.deltaTime);
+        transform.Translate(0.5f * MoveDir * Time.deltaTime, Space.World);
     }
     public void MoveLeft()
     {

@@ -754,8 +754,7 @@ public class PlayArea : MonoBehaviour {
 
 	public void LevelFailPopUp ()
 	{
-		Sound_LevelComp1.GetComponent<AudioSource>().Play();
-		Sound_LevelComp2.GetComponent<AudioSource>().Play();
+		Sound_LevelFail.GetComponent<AudioSource>().Play();
 
 		print("Level Fail Popup");
 

@@ -63,6 +63,13 @@ public class CityTests
 		Host.Run("hold LeftArrow");
 		Play.Seconds(1);
 		Assert.Equal(360f - 40f, dino.eulerAngles.y, 1);
+		// Turned, it drives along its new heading.
+		Host.Run("release LeftArrow");
+		Vector3 from = dino.position, heading = dino.TransformDirection(Vector3.right);
+		Host.Run("hold UpArrow");
+		Play.Seconds(1);
+		Vector3 moved = dino.position - from;
+		Assert.Equal(0f, Vector3.Distance(heading, moved / moved.magnitude), 2);
 	}
 
 	[Fact]
@@ -180,6 +187,22 @@ public class CityTests
 		enemy.type = type;
 		enemy.transform.position = new Vector3(x, 0f, 0f);
 		return enemy;
+	}
+
+	[Fact]
+	public void APatrolEnemyWalksItsWaypointsInTurnAndStartsOverAfterTheLast()
+	{
+		AIBehaviour enemy = Enemy(AIBehaviour.AttackType.Patrol, 40f);
+		Transform patrolling = Scenes.Make("Patrolling", Vector3.zero, enemy.transform).transform;
+		Vector3[] waypoints = { new Vector3(40f, 0f, 20f), new Vector3(50f, 0f, 20f) };
+		foreach (Vector3 point in waypoints) Scenes.Make("Waypoint", point, patrolling).transform.position = point;
+		NavMeshAgent agent = enemy.GetComponent<NavMeshAgent>();
+		Play.Seconds(1);
+		Assert.Equal(waypoints[0], agent.destination);
+		Play.Seconds(10);
+		Assert.Equal(waypoints[1], agent.destination);
+		Play.Seconds(10);
+		Assert.Equal(waypoints[0], agent.destination);
 	}
 
 	[Fact]

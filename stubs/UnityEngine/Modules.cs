@@ -11,6 +11,8 @@ namespace UnityEngine
 
 	public enum RuntimePlatform { LinuxPlayer, Android }
 
+	public enum Space { World, Self }
+
 	public static class Time
 	{
 		/// <summary>The last frame's length in game time: the host's step times timeScale.</summary>
@@ -244,13 +246,20 @@ namespace UnityEngine.AI
 		public Vector3 position;
 	}
 
-	/// <summary>The walkable ground is the plane y 0, one area that every mask takes in.</summary>
+	/// <summary>The walkable ground is the plane y 0, all of it area 0: a mask finds it where it takes
+	/// in area 0 (its bit 1).</summary>
 	public static class NavMesh
 	{
+		public const int AllAreas = -1;
+
+		/// <summary>The nearest ground point within maxDistance; where there is none, false and a
+		/// hit at zero.</summary>
 		public static bool SamplePosition(Vector3 sourcePosition, out NavMeshHit hit, float maxDistance, int areaMask)
 		{
+			hit = new NavMeshHit();
+			if ((areaMask & 1) == 0 || System.Math.Abs(sourcePosition.y) > maxDistance) return false;
 			hit.position = new Vector3(sourcePosition.x, 0f, sourcePosition.z);
-			return System.Math.Abs(sourcePosition.y) <= maxDistance;
+			return true;
 		}
 	}
 }

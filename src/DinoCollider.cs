@@ -52,7 +52,7 @@ public class DinoCollider : MonoBehaviour
         {
             Count_Hydrant += 1;
             ScoreInGame += 5;
-            Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 5, Obj.transform.position);
+            Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 5, Obj.transform.position);
             ForceObj(100, Obj.gameObject);
             // A kind with a target of 0 never advances TargetCountDone. Hits beyond the target
             // still score but stop advancing it. For example, with a target of 3, only hits 1 to 3
@@ -70,7 +70,7 @@ public class DinoCollider : MonoBehaviour
         {
             Count_Electricpole = Count_Electricpole + 1;
             ScoreInGame += 10;
-            Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 10, Obj.transform.position);
+            Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 10, Obj.transform.position);
             ForceObj(60, Obj.gameObject);
             if (CityTaskScript.myScript.Count_Electricpole > 0 && Count_Electricpole <= CityTaskScript.myScript.Count_Electricpole)
             {
@@ -92,7 +92,7 @@ public class DinoCollider : MonoBehaviour
         {
             Count_Streetlight = Count_Streetlight + 1;
             ScoreInGame += 4;
-            Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 4, Obj.transform.position);
+            Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 4, Obj.transform.position);
             ForceObj(100, Obj.gameObject);
             if (CityTaskScript.myScript.Count_StreetLight > 0 && Count_Streetlight <= CityTaskScript.myScript.Count_StreetLight)
             {
@@ -107,7 +107,7 @@ public class DinoCollider : MonoBehaviour
         {
             Count_MailBox = Count_MailBox + 1;
             ScoreInGame += 2;
-            Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 2, Obj.transform.position);
+            Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 2, Obj.transform.position);
             ForceObj(50, Obj.gameObject);
             if (CityTaskScript.myScript.Count_MailBox > 0 && Count_MailBox <= CityTaskScript.myScript.Count_MailBox)
             {
@@ -123,7 +123,7 @@ public class DinoCollider : MonoBehaviour
         {
             Count_Tree = Count_Tree + 1;
             ScoreInGame += 5;
-            Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 5, Obj.transform.position);
+            Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 5, Obj.transform.position);
             ForceObj(50, Obj.gameObject);
             if (CityTaskScript.myScript.Count_Tree > 0 && Count_Tree <= CityTaskScript.myScript.Count_Tree)
             {
@@ -137,7 +137,7 @@ public class DinoCollider : MonoBehaviour
         {
             Count_Tree = Count_Tree + 1;
             ScoreInGame += 7;
-            Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 7, Obj.transform.position);
+            Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 7, Obj.transform.position);
             ForceObj(15, Obj.gameObject);
 
             if (CityTaskScript.myScript.Count_Tree > 0 && Count_Tree <= CityTaskScript.myScript.Count_Tree)
@@ -150,7 +150,7 @@ public class DinoCollider : MonoBehaviour
         if (Obj.gameObject.tag == "Tree_Tall" && Obj.gameObject.GetComponent<Rigidbody>() == null)
         {
             ScoreInGame += 8;
-            Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 8, Obj.transform.position);
+            Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 8, Obj.transform.position);
             ForceObj(20, Obj.gameObject);
             Count_Tree = Count_Tree + 1;
             if (CityTaskScript.myScript.Count_Tree > 0 && Count_Tree <= CityTaskScript.myScript.Count_Tree)
@@ -164,7 +164,7 @@ public class DinoCollider : MonoBehaviour
         {
             Count_Tree = Count_Tree + 1;
             ScoreInGame += 10;
-            Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 10, Obj.transform.position);
+            Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 10, Obj.transform.position);
             ForceObj(17, Obj.gameObject);
             if (CityTaskScript.myScript.Count_Tree > 0 && Count_Tree <= CityTaskScript.myScript.Count_Tree)
             {
@@ -178,7 +178,7 @@ public class DinoCollider : MonoBehaviour
         if (Obj.gameObject.tag == "Home_Container" && Obj.gameObject.GetComponent<Rigidbody>() == null)
         {
             ScoreInGame += 15;
-            Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 15, Obj.transform.position);
+            Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 15, Obj.transform.position);
             ForceObj(15, Obj.gameObject);
             Count_HouserTrailer += 1;
             if (CityTaskScript.myScript.Count_HouseTrailer > 0 && Count_HouserTrailer <= CityTaskScript.myScript.Count_HouseTrailer)
@@ -193,7 +193,7 @@ public class DinoCollider : MonoBehaviour
         {
             Count_Dumpster = Count_Dumpster + 1;
             ScoreInGame += 5;
-            Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 5, Obj.transform.position);
+            Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 5, Obj.transform.position);
             ForceObj(25, Obj.gameObject);
             if (CityTaskScript.myScript.Count_Dumpster > 0 && Count_Dumpster <= CityTaskScript.myScript.Count_Dumpster)
             {
@@ -208,13 +208,13 @@ public class DinoCollider : MonoBehaviour
         {
             ForceObj(30, Obj.gameObject);
             ScoreInGame += 3;
-            Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 3, Obj.transform.position);
+            Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 3, Obj.transform.position);
         }
 
         if (Obj.gameObject.tag == "GarbageBag" && Obj.gameObject.GetComponent<Rigidbody>() == null)
         {
             ScoreInGame += 3;
-            Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 3, Obj.transform.position);
+            Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 3, Obj.transform.position);
             ForceObj(45, Obj.gameObject);
         }
 
@@ -223,7 +223,7 @@ public class DinoCollider : MonoBehaviour
             ForceObj(45, Obj.gameObject);
             Count_ElectroBox = Count_ElectroBox + 1;
             ScoreInGame += 5;
-            Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 5, Obj.transform.position);
+            Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 5, Obj.transform.position);
             if (CityTaskScript.myScript.Count_ElectrcBox > 0 && Count_ElectroBox <= CityTaskScript.myScript.Count_ElectrcBox)
             {
                 CityTaskScript.myScript.TargetCountDone += 1;
@@ -235,7 +235,7 @@ public class DinoCollider : MonoBehaviour
         if (Obj.gameObject.tag == "RoadBarrier" && Obj.gameObject.GetComponent<Rigidbody>() == null)
         {
             ScoreInGame += 3;
-            Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 3, Obj.transform.position);
+            Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 3, Obj.transform.position);
             ForceObj(45, Obj.gameObject);
 
         }
@@ -244,7 +244,7 @@ public class DinoCollider : MonoBehaviour
         if (Obj.gameObject.tag == "SignBoard" && Obj.gameObject.GetComponent<Rigidbody>() == null)
         {
             ScoreInGame += 10;
-            Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 10, Obj.transform.position);
+            Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 10, Obj.transform.position);
             ForceObj(55, Obj.gameObject);
             Count_HouserTrailer += 1;
             if (CityTaskScript.myScript.Count_HouseTrailer > 0 && Count_HouserTrailer <= CityTaskScript.myScript.Count_HouseTrailer)
@@ -260,7 +260,7 @@ public class DinoCollider : MonoBehaviour
         if (Obj.gameObject.tag == "Chair_Wood" && Obj.gameObject.GetComponent<Rigidbody>() == null)
         {
             ScoreInGame += 3;
-            Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 3, Obj.transform.position);
+            Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 3, Obj.transform.position);
             ForceObj(60, Obj.gameObject);
 
         }
@@ -268,19 +268,19 @@ public class DinoCollider : MonoBehaviour
         {
             ForceObj(30, Obj.gameObject);
             ScoreInGame += 4;
-            Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 4, Obj.transform.position);
+            Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 4, Obj.transform.position);
         }
         if (Obj.gameObject.tag == "Box_Paper" && Obj.gameObject.GetComponent<Rigidbody>() == null)
         {
             ScoreInGame += 3;
-            Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 3, Obj.transform.position);
+            Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 3, Obj.transform.position);
             ForceObj(50, Obj.gameObject);
 
         }
         if (Obj.gameObject.tag == "Fench_Iron" && Obj.gameObject.GetComponent<Rigidbody>() == null)
         {
             ScoreInGame += 5;
-            Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 5, Obj.transform.position);
+            Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 5, Obj.transform.position);
             ForceObj(60, Obj.gameObject);
 
         }
@@ -289,7 +289,7 @@ public class DinoCollider : MonoBehaviour
         {
             Sound_Car.GetComponent<AudioSource>().Play();
             ScoreInGame += 20;
-            Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 20, Obj.transform.position);
+            Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 20, Obj.transform.position);
             Count_Vehicles += 1;
             // Turning the Animator off stops the clip from driving the vehicle's transform while
             // the new Rigidbody pushes it.
@@ -307,7 +307,7 @@ public class DinoCollider : MonoBehaviour
         {
             Sound_Car.GetComponent<AudioSource>().Play();
             ScoreInGame += 15;
-            Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 15, Obj.transform.position);
+            Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 15, Obj.transform.position);
             ForceObj(60, Obj.gameObject);
         }
 
@@ -326,7 +326,7 @@ public class DinoCollider : MonoBehaviour
 
                 Obj.gameObject.GetComponent<Animator>().SetInteger("CurrentAnimation", 2);
                 ScoreInGame += 25;
-                Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 25, Obj.transform.position);
+                Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 25, Obj.transform.position);
                 Text_ScoreInGame.text = ScoreInGame.ToString();
                 Sound_Human.GetComponent<AudioSource>().Play();
                 // The blood effect is parented to the person at local origin, so it follows the
@@ -358,7 +358,7 @@ public class DinoCollider : MonoBehaviour
                 }
                 Obj.gameObject.GetComponent<Animator>().SetInteger("CharAnimCount", 10);
                 ScoreInGame += 25;
-                Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 25, Obj.transform.position);
+                Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 25, Obj.transform.position);
                 Text_ScoreInGame.text = ScoreInGame.ToString();
                 Sound_Human.GetComponent<AudioSource>().Play();
                 BloodClone = Instantiate(BloodPart, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;

@@ -82,7 +82,7 @@ public class DinoCollider_F : MonoBehaviour
         if (Obj.gameObject.tag == "Tree" && Obj.gameObject.GetComponent<Rigidbody>() == null)
         {
             ScoreInGame += 5;
-            Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 5, Obj.transform.position);
+            Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 5, Obj.transform.position);
             Count_Tree++;
             ForceObj(50, Obj.gameObject);
             Text_ScoreInGame.text = ScoreInGame.ToString();
@@ -103,7 +103,7 @@ public class DinoCollider_F : MonoBehaviour
         if (Obj.gameObject.tag == "Sheep")
         {
             ScoreInGame += 100;
-            Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 100, Obj.transform.position);
+            Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 100, Obj.transform.position);
             Count_Sheep++;
 
             // The knock is the dinosaur's movement vector scaled by 30, so a stationary dinosaur
@@ -133,7 +133,7 @@ public class DinoCollider_F : MonoBehaviour
         if (Obj.gameObject.tag == "Bear")
         {
             ScoreInGame += 100;
-            Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 100, Obj.transform.position);
+            Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 100, Obj.transform.position);
             Count_Bear++;
 
             Obj.rigidbody.AddForce(new Vector3(DinoController.myScript.DinoMovement.x, DinoController.myScript.DinoMovement.y, DinoController.myScript.DinoMovement.z) * 30);
@@ -160,7 +160,7 @@ public class DinoCollider_F : MonoBehaviour
         if (Obj.gameObject.tag == "Stag")
         {
             ScoreInGame += 50;
-            Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 50, Obj.transform.position);
+            Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 50, Obj.transform.position);
             Count_Stag++;
 
             Obj.rigidbody.AddForce(new Vector3(DinoController.myScript.DinoMovement.x, DinoController.myScript.DinoMovement.y, DinoController.myScript.DinoMovement.z) * 50);
@@ -182,7 +182,7 @@ public class DinoCollider_F : MonoBehaviour
         if (Obj.gameObject.tag == "Zebra")
         {
             ScoreInGame += 100;
-            Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 100, Obj.transform.position);
+            Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 100, Obj.transform.position);
             Count_Zebra++;
 
             Obj.rigidbody.AddForce(new Vector3(DinoController.myScript.DinoMovement.x, DinoController.myScript.DinoMovement.y, DinoController.myScript.DinoMovement.z) * 30);
@@ -204,7 +204,7 @@ public class DinoCollider_F : MonoBehaviour
         if (Obj.gameObject.tag == "Cow")
         {
             ScoreInGame += 100;
-            Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 100, Obj.transform.position);
+            Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 100, Obj.transform.position);
             Count_Cow++;
 
             Obj.rigidbody.AddForce(new Vector3(DinoController.myScript.DinoMovement.x, DinoController.myScript.DinoMovement.y, DinoController.myScript.DinoMovement.z) * 30);
@@ -240,7 +240,7 @@ public class DinoCollider_F : MonoBehaviour
                 if (Obj.gameObject.GetComponent<Rigidbody>() == null)
                 {
                     ScoreInGame += 100;
-                    Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 100, Obj.transform.position);
+                    Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 100, Obj.transform.position);
                     Count_Prasaaurolophs++;
                     if (ForestTaskScript.myScript.Count_Prasaaurolophs > 0 && Count_Prasaaurolophs <= ForestTaskScript.myScript.Count_Prasaaurolophs)
                     {
@@ -263,7 +263,7 @@ public class DinoCollider_F : MonoBehaviour
                     // When the target already has a Rigidbody, the push goes straight onto it at
                     // 30 and the target is retagged by hand.
                     ScoreInGame += 100;
-                    Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 100, Obj.transform.position);
+                    Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 100, Obj.transform.position);
                     Count_Prasaaurolophs++;
 
                     Obj.rigidbody.AddForce(new Vector3(DinoController.myScript.DinoMovement.x, DinoController.myScript.DinoMovement.y, DinoController.myScript.DinoMovement.z) * 30);
@@ -298,7 +298,7 @@ public class DinoCollider_F : MonoBehaviour
                 if (Obj.gameObject.GetComponent<Rigidbody>() == null)
                 {
                     ScoreInGame += 100;
-                    Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 100, Obj.transform.position);
+                    Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 100, Obj.transform.position);
                     Count_Ankylosaurus++;
                     if (ForestTaskScript.myScript.Count_Ankylosaurus > 0 && Count_Ankylosaurus <= ForestTaskScript.myScript.Count_Ankylosaurus)
                     {
@@ -322,7 +322,7 @@ public class DinoCollider_F : MonoBehaviour
                 else
                 {
                     ScoreInGame += 100;
-                    Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 100, Obj.transform.position);
+                    Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 100, Obj.transform.position);
                     Count_Ankylosaurus++;
 
                     Obj.rigidbody.AddForce(new Vector3(DinoController.myScript.DinoMovement.x, DinoController.myScript.DinoMovement.y, DinoController.myScript.DinoMovement.z) * 30);
@@ -353,7 +353,7 @@ public class DinoCollider_F : MonoBehaviour
                 if (Obj.gameObject.GetComponent<Rigidbody>() == null)
                 {
                     ScoreInGame += 100;
-                    Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 100, Obj.transform.position);
+                    Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 100, Obj.transform.position);
                     Count_Stegosaurus++;
                     if (ForestTaskScript.myScript.Count_Stegosaurus > 0 && Count_Stegosaurus <= ForestTaskScript.myScript.Count_Stegosaurus)
                     {
@@ -380,7 +380,7 @@ public class DinoCollider_F : MonoBehaviour
                 else
                 {
                     ScoreInGame += 100;
-                    Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 100, Obj.transform.position);
+                    Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 100, Obj.transform.position);
                     Count_Stegosaurus++;
 
                     Obj.rigidbody.AddForce(new Vector3(DinoController.myScript.DinoMovement.x, DinoController.myScript.DinoMovement.y, DinoController.myScript.DinoMovement.z) * 30);
@@ -414,7 +414,7 @@ public class DinoCollider_F : MonoBehaviour
                     // In this branch an Apatosaurus scores 500, against 100 when the target
                     // already has a Rigidbody.
                     ScoreInGame += 500;
-                    Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 500, Obj.transform.position);
+                    Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 500, Obj.transform.position);
                     Count_Apatosaurus++;
                     if (ForestTaskScript.myScript.Count_Apatosaurus > 0 && Count_Apatosaurus <= ForestTaskScript.myScript.Count_Apatosaurus)
                     {
@@ -440,7 +440,7 @@ public class DinoCollider_F : MonoBehaviour
                 else
                 {
                     ScoreInGame += 100;
-                    Text_Up.myScript.TextUpClone(PlayArea.mYScript.Text_Score, 100, Obj.transform.position);
+                    Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 100, Obj.transform.position);
                     Count_Apatosaurus++;
 
                     Obj.rigidbody.AddForce(new Vector3(DinoController.myScript.DinoMovement.x, DinoController.myScript.DinoMovement.y, DinoController.myScript.DinoMovement.z) * 30);

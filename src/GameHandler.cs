@@ -17,8 +17,8 @@ public class GameHandler : MonoBehaviour {
 	/// </summary>
 	public void ShowCompletePage ()
 	{
-		PlayArea.mYScript.LevelUpPopup();
-		PlayArea.mYScript.Invoke("LCBtnsAnimIn", 0.7f);
+		PlayArea.myScript.LevelUpPopup();
+		PlayArea.myScript.Invoke("LCBtnsAnimIn", 0.7f);
 	}
 
 	/// <summary>
@@ -26,7 +26,7 @@ public class GameHandler : MonoBehaviour {
 	/// </summary>
 	public void ShowFailPage ()
 	{
-		PlayArea.mYScript.LevelFailPopUp();
-		PlayArea.mYScript.Invoke("LFBtnsAnimIn", 1.2f);
+		PlayArea.myScript.LevelFailPopUp();
+		PlayArea.myScript.Invoke("LFBtnsAnimIn", 1.2f);
 	}
 }

@@ -30,7 +30,7 @@ public class GamePlayScript : MonoBehaviour
         print("Game In Arcade Mode");
         // Arcade mode starts immediately with the completion timer at 600.
         GameTimerHandler.myScript.mf_LevelCompleteTimer = 600;
-        PlayArea.mYScript.GameOn();
+        PlayArea.myScript.GameOn();
     }
 
     void MissonMode()

@@ -28,7 +28,7 @@ public class GameTimerHandler : MonoBehaviour {
 
 	void Update ()
 	{
-		if(Is_LevelOver || !PlayArea.mYScript.Is_GameStarted)
+		if(Is_LevelOver || !PlayArea.myScript.Is_GameStarted)
 		{
 			return;
 		}
@@ -36,13 +36,13 @@ public class GameTimerHandler : MonoBehaviour {
 		if(gameMode != 1 && (Application.loadedLevelName == "City_Theme" ? DinoCollider.myScript.Is_LeveComplete : DinoCollider_F.myScript.Is_LeveComplete))
 		{
 			Is_LevelOver = true;
-			PlayArea.mYScript.LevelCompleteIn();
+			PlayArea.myScript.LevelCompleteIn();
 			return;
 		}
 
 		mf_LevelCompleteTimer = Mathf.Max(0f, mf_LevelCompleteTimer - Time.deltaTime);
 		int seconds = Mathf.CeilToInt(mf_LevelCompleteTimer);
-		PlayArea.mYScript.Text_Time.text = seconds / 60 + ":" + (seconds % 60).ToString("00");
+		PlayArea.myScript.Text_Time.text = seconds / 60 + ":" + (seconds % 60).ToString("00");
 
 		if(mf_LevelCompleteTimer <= 0f)
 		{
@@ -51,11 +51,11 @@ public class GameTimerHandler : MonoBehaviour {
 
 			if(gameMode == 1)
 			{
-				PlayArea.mYScript.TimesUpIn();
+				PlayArea.myScript.TimesUpIn();
 			}
 			else
 			{
-				PlayArea.mYScript.LevelFailIn();
+				PlayArea.myScript.LevelFailIn();
 			}
 		}
 	}

@@ -11,7 +11,7 @@ public class PlayArea : MonoBehaviour {
 	/// <summary>
 	/// Static handle to this HUD, set in Awake. Another PlayArea instance would overwrite it.
 	/// </summary>
-	public static PlayArea mYScript;
+	public static PlayArea myScript;
 
 	public GUIText Text_Time;
 	public GUIText Text_Score;
@@ -120,7 +120,7 @@ public class PlayArea : MonoBehaviour {
 
 	void Awake ()
 	{
-		mYScript = this;
+		myScript = this;
 
 		// The scene's "Sound_PlayArea" object must exist, or Find returns null and this line
 		// throws. Its AudioSource is switched on in case it starts disabled.

@@ -34,7 +34,7 @@ public class ForestTests
 	{
 		Play.Forest(2);
 		Host.Run("tap Panel_Task");
-		Assert.True(PlayArea.mYScript.Is_GameStarted);
+		Assert.True(PlayArea.myScript.Is_GameStarted);
 		GameObject sheep = GameObject.FindGameObjectWithTag("Sheep");
 		Host.Touch("Sheep");
 		Assert.Equal(100, DinoCollider_F.myScript.ScoreInGame);
@@ -52,7 +52,7 @@ public class ForestTests
 		Host.Touch("Sheep");
 		Assert.True(DinoCollider_F.myScript.Is_LeveComplete);
 		Play.Seconds(1);
-		Assert.True(PlayArea.mYScript.LevelWin_PopUp.activeInHierarchy);
+		Assert.True(PlayArea.myScript.LevelWin_PopUp.activeInHierarchy);
 		Assert.Equal(3, PlayerPrefs.GetInt(MyGameprefs.UnLckLevels2));
 	}
 

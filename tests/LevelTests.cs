@@ -16,10 +16,10 @@ public class LevelTests
 	public void MeetingTheTargetsShowsTheCompletePage()
 	{
 		CompleteLevel(1);
-		Assert.True(PlayArea.mYScript.LevelWin_PopUp.activeInHierarchy);
+		Assert.True(PlayArea.myScript.LevelWin_PopUp.activeInHierarchy);
 		Assert.False(GameTimerHandler.myScript.Is_LevelFail);
 		// The first game brings in its own home button.
-		Assert.Equal(1, PlayArea.mYScript.Btn_Home_Lc2.GetComponent<Animator>().GetInteger("PlayCount"));
+		Assert.Equal(1, PlayArea.myScript.Btn_Home_Lc2.GetComponent<Animator>().GetInteger("PlayCount"));
 		Assert.Contains("picture Panel_LC", Host.Show());
 	}
 
@@ -30,8 +30,8 @@ public class LevelTests
 		Host.Run("tap Panel_Task");
 		Play.Seconds(62);
 		Assert.True(GameTimerHandler.myScript.Is_LevelFail);
-		Assert.False(PlayArea.mYScript.LevelWin_PopUp.activeInHierarchy);
-		Assert.Equal(0.23f, PlayArea.mYScript.Btn_Retry_LF.transform.position.y, 3);
+		Assert.False(PlayArea.myScript.LevelWin_PopUp.activeInHierarchy);
+		Assert.Equal(0.23f, PlayArea.myScript.Btn_Retry_LF.transform.position.y, 3);
 		string screen = Host.Show();
 		Assert.Contains("text Text_Time: 0:00\n", screen);
 		Assert.Contains("picture Panel_Lf", screen);
@@ -42,10 +42,10 @@ public class LevelTests
 	{
 		Play.City(1);
 		Play.Seconds(1);
-		Assert.False(PlayArea.mYScript.Is_GameStarted);
+		Assert.False(PlayArea.myScript.Is_GameStarted);
 		Assert.Equal(60f, GameTimerHandler.myScript.mf_LevelCompleteTimer);
 		Host.Run("tap Panel_Task");
-		Assert.True(PlayArea.mYScript.Is_GameStarted);
+		Assert.True(PlayArea.myScript.Is_GameStarted);
 		Play.Seconds(1.5f);
 		Assert.Contains("text Text_Time: 0:59\n", Host.Show());
 		Assert.DoesNotContain("Panel_Task", Host.Show());
@@ -123,7 +123,7 @@ public class LevelTests
 	public void CompletingTheLastLevelKeepsItTheLast()
 	{
 		CompleteLevel(25);
-		Assert.True(PlayArea.mYScript.LevelWin_PopUp.activeInHierarchy);
+		Assert.True(PlayArea.myScript.LevelWin_PopUp.activeInHierarchy);
 		Assert.Equal(25, PlayerProgress.gameData.cityUnlockedLevels);
 	}
 
@@ -143,14 +143,14 @@ public class LevelTests
 			Assert.Equal(Loading_RS.levelName, Application.loadedLevelName);
 		}
 		Assert.Equal("Destroy 2 Trees", Play.Card(CityTaskScript.myScript.tasks, 0));
-		Assert.False(PlayArea.mYScript.Is_GameStarted);
+		Assert.False(PlayArea.myScript.Is_GameStarted);
 	}
 
 	[Fact]
 	public void ArcadeStartsAtOnceWithTenMinutesAndNoTargetsAndEndsInTimesUp()
 	{
 		Play.City(1, "pref GameMode 1");
-		Assert.True(PlayArea.mYScript.Is_GameStarted);
+		Assert.True(PlayArea.myScript.Is_GameStarted);
 		Assert.Equal(600f, GameTimerHandler.myScript.mf_LevelCompleteTimer, 0);
 		string screen = Host.Show();
 		Assert.DoesNotContain("Text_TargetCount", screen);
@@ -161,7 +161,7 @@ public class LevelTests
 		Host.Touch("Vehicle");
 		Play.Seconds(601);
 		Assert.True(GameTimerHandler.myScript.Is_LevelFail);
-		Assert.False(PlayArea.mYScript.LevelWin_PopUp.activeInHierarchy);
+		Assert.False(PlayArea.myScript.LevelWin_PopUp.activeInHierarchy);
 		screen = Host.Show();
 		Assert.Contains("picture Ttl_TimesUp", screen);
 		Assert.Contains("text Text_Score_Lc: 20\n", screen);

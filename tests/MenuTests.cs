@@ -71,7 +71,7 @@ public class MenuTests
 		Play.Seconds(4);
 		Assert.DoesNotContain(text, EngineHost.Objects);
 
-		Text_Up.myScript.TextUp(PlayArea.mYScript.Text_Score, 7);
+		Text_Up.myScript.TextUp(PlayArea.myScript.Text_Score, 7);
 		y = Text_Up.myScript.transform.position.y;
 		Play.Seconds(1.2f);
 		Assert.Equal("+7", Text_Up.myScript.GetComponent<GUIText>().text);

@@ -10,7 +10,7 @@ public class Common : MonoBehaviour {
 	/// <summary>
 	/// Puts the Animators of this object and its children, shown or not, back to idle.
 	/// </summary>
-	public void MAkeIdle ()
+	public void MakeIdle ()
 	{
 		foreach(Animator anim in gameObject.GetComponentsInChildren<Animator>(true))
 		{

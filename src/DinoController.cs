@@ -36,7 +36,7 @@ public class DinoController : MonoBehaviour
     {
         this.transform.position = startpos.transform.position;
         MyDino[DinoCount].SetActive(false);
-        GetComponent<Common>().MAkeIdle();
+        GetComponent<Common>().MakeIdle();
         MyDino[DinoCount].SetActive(true);
         GetComponent<Common>().die=false;
     }

@@ -126,7 +126,7 @@ public class PlayArea : MonoBehaviour {
 		// throws. Its AudioSource is switched on in case it starts disabled.
 		if(GameObject.Find("Sound_PlayArea").GetComponent<AudioSource>().enabled == false)
 		{
-			GameObject.Find("Sound_PlayArea").GetComponent<AudioSource>().enabled = true;;
+			GameObject.Find("Sound_PlayArea").GetComponent<AudioSource>().enabled = true;
 		}
 
 		// The win popup stays hidden until LevelUpPopup turns it on.
@@ -683,15 +683,16 @@ public class PlayArea : MonoBehaviour {
 		Time.timeScale = 0.0f;
 	}
 
-	bool cc;
+	bool Is_CompletePageShown;
 	/// <summary>
-	/// cc makes this show the complete page once per instance, however often it is called.
+	/// Is_CompletePageShown makes this show the complete page once per instance, however often it
+	/// is called.
 	/// </summary>
 	void Complete()
 	{
-		if(cc == false)
+		if(Is_CompletePageShown == false)
 		{
-			cc = true;
+			Is_CompletePageShown = true;
 			GameHandler.ins.ShowCompletePage();
 		}
 	}

@@ -71,7 +71,7 @@ public class CityTaskScript : MonoBehaviour {
 	/// Indexed by object number 0..9, so it needs at least ten sprites.
 	/// </summary>
 	public Sprite[] taskimg;
-	private int animalno;
+	private int objectno;
 
     private void Awake()
     {
@@ -139,46 +139,46 @@ public class CityTaskScript : MonoBehaviour {
                 if (level == 1)
                 {
                     target = 1;
-                    animalno = 5;
+                    objectno = 5;
                     nos.Clear();
-                    nos.Add(animalno);
+                    nos.Add(objectno);
                     print("reached");
                 }
                 
                 if (level == 2)
                 {
                    target = 2;
-                    animalno = 2;
+                    objectno = 2;
                     nos.Clear();
-                   nos.Add(animalno);
+                   nos.Add(objectno);
                     print("reached");
                 }
 				if (level == 3)
 				{
 					target = 2;
-					animalno = 0;
+					objectno = 0;
 					nos.Clear();
-					nos.Add(animalno);
+					nos.Add(objectno);
 				}
 				if (level == 4)
 				{
 					target = 2;
-					animalno = 1;
+					objectno = 1;
 					nos.Clear();
-					nos.Add(animalno);
+					nos.Add(objectno);
 				}
 				if (level == 5)
 				{
 					target = 2;
-					animalno = 4;
+					objectno = 4;
 					nos.Clear();
-					nos.Add(animalno);
+					nos.Add(objectno);
 				}
 				if (level > 5 && level < 20) {
 
 					// 1 or 2 per object from level 6 to 19; from level 20 on, 1 to 4.
 					target = Random.Range (1, 3);
-					animalno = no;
+					objectno = no;
 					
 					print("reached");
 				}
@@ -186,62 +186,62 @@ public class CityTaskScript : MonoBehaviour {
                 if (level >= 20 )
 				{
 					target = Random.Range (1, 5);
-					animalno = no;
+					objectno = no;
 				
 				}
 					
 			
-				if (animalno == 0) {
+				if (objectno == 0) {
 					Count_Hydrant = target;
 					TargetCount = TargetCount + target;
 				}
-				if (animalno == 1) 
+				if (objectno == 1) 
 				{
 						Count_ElectrcBox = target;
 						TargetCount = TargetCount + target;
 					}
-				if (animalno == 2) 
+				if (objectno == 2) 
 				{
 						Count_Tree = target;
 						TargetCount = TargetCount + target;
 					}
-				if(animalno == 3)
+				if(objectno == 3)
 				{			
 						Count_MailBox = target;
 						TargetCount = TargetCount + target;
 				}
 					
-				if(animalno == 4)
+				if(objectno == 4)
 				{			
 						Count_HouseTrailer = target;
 						TargetCount = TargetCount + target;
 				}
 					
-				if(animalno == 5)
+				if(objectno == 5)
 				{			
 						Count_Vehicles = target;
 						TargetCount = TargetCount + target;
 				}
 					
-				if(animalno == 6)
+				if(objectno == 6)
 				{			
 						Count_StreetLight = target;
 						TargetCount = TargetCount + target;
 				}
 					
-				if(animalno == 7)
+				if(objectno == 7)
 				{			
 						Count_People = target;
 						TargetCount = TargetCount + target;
 			}
                 
-			        if(animalno == 8)
+			        if(objectno == 8)
 				{			
 						Count_Dumpster = target;
 						TargetCount = TargetCount + target;
 				}
 					
-				if(animalno == 9)
+				if(objectno == 9)
 				{			
 						Count_Electricpole = target;
 						TargetCount = TargetCount + target;
@@ -253,48 +253,48 @@ public class CityTaskScript : MonoBehaviour {
 
 
 
-				tasks [nos.Count - 1].GetComponent<Image> ().sprite = taskimg [animalno];
+				tasks [nos.Count - 1].GetComponent<Image> ().sprite = taskimg [objectno];
 
                 // Card is sized to the sprite's own pixel size so pictures keep their aspect.
-                tasks[nos.Count - 1].GetComponent<RectTransform>().sizeDelta = new Vector2(taskimg[animalno].rect.width, taskimg[animalno].rect.height);
-                if (animalno ==0)
+                tasks[nos.Count - 1].GetComponent<RectTransform>().sizeDelta = new Vector2(taskimg[objectno].rect.width, taskimg[objectno].rect.height);
+                if (objectno ==0)
 				{
 					tasks[nos.Count - 1].transform.GetChild(0).gameObject.GetComponent<Text>().text=("Destroy "+target.ToString()+" Hydrants");
 				}
-				if (animalno == 1)
+				if (objectno == 1)
 				{
 					tasks[nos.Count - 1].transform.GetChild(0).gameObject.GetComponent<Text>().text = ("Destroy " + target.ToString() + " ElectrcBox");
 				}
-				if (animalno == 2)
+				if (objectno == 2)
 				{
 					tasks[nos.Count - 1].transform.GetChild(0).gameObject.GetComponent<Text>().text = ("Destroy "+ target.ToString() + " Trees");
 
 				}
-				if (animalno == 3)
+				if (objectno == 3)
 				{
 					tasks[nos.Count - 1].transform.GetChild(0).gameObject.GetComponent<Text>().text = ("Destroy " + target.ToString() + " MailBoxes");
 				}
-				if (animalno == 4)
+				if (objectno == 4)
 				{
 					tasks[nos.Count - 1].transform.GetChild(0).gameObject.GetComponent<Text>().text = ("Destroy " + target.ToString() + " Signboards");
 				}
-				if (animalno == 5)
+				if (objectno == 5)
 				{
 					tasks[nos.Count - 1].transform.GetChild(0).gameObject.GetComponent<Text>().text = ("Destroy " + target.ToString() + " Vehicles");
 				}
-				if (animalno == 6)
+				if (objectno == 6)
 				{
 					tasks[nos.Count - 1].transform.GetChild(0).gameObject.GetComponent<Text>().text = ("Destroy " + target.ToString() + " StreetLights");
 				}
-				if (animalno == 7)
+				if (objectno == 7)
 				{
 					tasks[nos.Count - 1].transform.GetChild(0).gameObject.GetComponent<Text>().text = ("Destroy " + target.ToString() + " People");
 				}
-				if (animalno == 8)
+				if (objectno == 8)
 				{
 					tasks[nos.Count - 1].transform.GetChild(0).gameObject.GetComponent<Text>().text = ("Destroy " + target.ToString() + " Dumpster");
 				}
-				if (animalno == 9)
+				if (objectno == 9)
 				{
 					tasks[nos.Count - 1].transform.GetChild(0).gameObject.GetComponent<Text>().text = ("Destroy " + target.ToString() + " Benches");
 				}
@@ -481,47 +481,47 @@ public class CityTaskScript : MonoBehaviour {
 	public void ShowTask()
 	{
 		for (int i = 0; i < nos.Count; i++) {
-			animalno=nos[i];
-			if (animalno == 0)
+			objectno=nos[i];
+			if (objectno == 0)
 			{
 
 					tasks[i].transform.GetChild(0).gameObject.GetComponent<Text>().text = ((DinoCollider.myScript.Count_Hydrant).ToString() + "/"+ Count_Hydrant.ToString());
 
 				}
-				if (animalno == 1)
+				if (objectno == 1)
 				{
 					tasks[i].transform.GetChild(0).gameObject.GetComponent<Text>().text = (DinoCollider.myScript.Count_ElectroBox.ToString() + "/"+ Count_ElectrcBox.ToString());
 				}
-				if (animalno ==2)
+				if (objectno ==2)
 				{
 					tasks[i].transform.GetChild(0).gameObject.GetComponent<Text>().text = (DinoCollider.myScript.Count_Tree.ToString()+ "/"+ Count_Tree.ToString());
 
 				}
-				if (animalno == 3)
+				if (objectno == 3)
 				{
 					tasks[i].transform.GetChild(0).gameObject.GetComponent<Text>().text = (DinoCollider.myScript.Count_MailBox.ToString() + "/"+ Count_MailBox.ToString());
 				}
-				if (animalno == 4)
+				if (objectno == 4)
 				{
 					tasks[i].transform.GetChild(0).gameObject.GetComponent<Text>().text = (DinoCollider.myScript.Count_HouserTrailer.ToString() + "/"+ Count_HouseTrailer.ToString());
 				}
-				if (animalno == 5)
+				if (objectno == 5)
 				{
 					tasks[i].transform.GetChild(0).gameObject.GetComponent<Text>().text = (DinoCollider.myScript.Count_Vehicles.ToString() + "/"+ Count_Vehicles.ToString());
 				}
-				if (animalno == 6)
+				if (objectno == 6)
 				{
 					tasks[i].transform.GetChild(0).gameObject.GetComponent<Text>().text = (DinoCollider.myScript.Count_Streetlight.ToString() + "/"+ Count_StreetLight.ToString());
 				}
-				if (animalno == 7)
+				if (objectno == 7)
 				{
 					tasks[i].transform.GetChild(0).gameObject.GetComponent<Text>().text = (DinoCollider.myScript.Count_People.ToString() + "/"+ Count_People.ToString());
 				}
-				if (animalno == 8)
+				if (objectno == 8)
 				{
 					tasks[i].transform.GetChild(0).gameObject.GetComponent<Text>().text = (DinoCollider.myScript.Count_Dumpster.ToString() + "/"+ Count_Dumpster.ToString());
 				}
-				if (animalno == 9)
+				if (objectno == 9)
 				{
 					tasks[i].transform.GetChild(0).gameObject.GetComponent<Text>().text = (DinoCollider.myScript.Count_Electricpole.ToString() + "/"+ Count_Electricpole.ToString());
 				}

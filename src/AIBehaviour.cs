@@ -21,7 +21,7 @@ public class AIBehaviour : MonoBehaviour
     public float actiontime;
     public AttackType type;
     public GameObject[] points;
-    private float speed1 = 1;
+    private float speed = 1;
     public float tempspeed = 2;
     UnityEngine.AI.NavMeshAgent agent;
     public Collider[] colliders;
@@ -36,7 +36,7 @@ public class AIBehaviour : MonoBehaviour
     void Start()
     {
         // Both speeds start at 1, overwriting any inspector value of tempspeed.
-        tempspeed = speed1;
+        tempspeed = speed;
         foreach (Transform child in gameObject.transform)
         {
             // A child named Patrolling holds the waypoints. It is unparented so the points stay
@@ -74,8 +74,8 @@ public class AIBehaviour : MonoBehaviour
         // If either side has died, the agent stops every frame.
         if (GetComponent<Common>().die || player.GetComponent<Common>().die)
         {
-            speed1 = 0;
-            agent.speed = speed1;
+            speed = 0;
+            agent.speed = speed;
             return;
         }
         if (!GetComponent<Common>().die)
@@ -84,8 +84,8 @@ public class AIBehaviour : MonoBehaviour
             // A fleeing creature that touches the player freezes in place.
             if (runaway && touched)
             {
-                speed1 = 0;
-                agent.speed = speed1;
+                speed = 0;
+                agent.speed = speed;
                 return;
             }
 
@@ -100,7 +100,7 @@ public class AIBehaviour : MonoBehaviour
             if (chasing && !touched)
             {
                 transform.LookAt(player.transform);
-                agent.speed = speed1;
+                agent.speed = speed;
                 agent.destination = player.transform.position;
                 anim.SetInteger("State", 1);
                 if (touched)
@@ -118,15 +118,15 @@ public class AIBehaviour : MonoBehaviour
                 {
                     CheckMovement();
                 }
-                // movement stays 1 during an attack, which pauses the approach until Check resets
-                // it.
+                // movement stays 1 during an attack, which pauses the approach until AttackReady
+                // resets it.
                 if (movement == 0)
                 {
                     if (!GetComponent<Common>().die && !touched) anim.SetInteger("State", 1);
                     if (type != AttackType.RunAway)
                     {
                         transform.LookAt(player.transform);
-                        transform.Translate(Vector3.forward * speed1 * Time.deltaTime);
+                        transform.Translate(Vector3.forward * speed * Time.deltaTime);
                     }
                     if (type == AttackType.RunAway)
                     {
@@ -139,13 +139,13 @@ public class AIBehaviour : MonoBehaviour
                             print(pos); print("reached");
                         }
                         agent.destination = pos;
-                        speed1 = 3;
+                        speed = 3;
                     }
                     else
                     {
-                        speed1 = 2;
+                        speed = 2;
                         agent.destination = player.transform.position;
-                        agent.speed = speed1;
+                        agent.speed = speed;
                     }
                 }
             }
@@ -212,9 +212,9 @@ public class AIBehaviour : MonoBehaviour
                 
                 movement = 1;
                 anim.SetInteger("Attack", 1);
-                speed1 = 0;
-                Invoke("Check1", 0.5f);
-                Invoke("Check", actiontime);
+                speed = 0;
+                Invoke("StopAttackAnim", 0.5f);
+                Invoke("AttackReady", actiontime);
                 
             }
         }
@@ -260,11 +260,11 @@ public class AIBehaviour : MonoBehaviour
         if (col.gameObject.tag == "Dinos") touched = false;
     }
 
-    void Check1()
+    void StopAttackAnim()
     {
         anim.SetInteger("Attack", 0);
     }
-    void Check()
+    void AttackReady()
     {
         print("r1");
         movement = 0;

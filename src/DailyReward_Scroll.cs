@@ -16,7 +16,7 @@ public class DailyReward_Scroll : MonoBehaviour
     public GUITexture TouchTexture;
     private bool Is_OnTexture;
     public Camera Camera_DR;
-    private float Diff_Y;
+    private float Diff_X;
     private float Init_X;
     private float Offset;
     private bool MouseClickDown;
@@ -50,12 +50,12 @@ public class DailyReward_Scroll : MonoBehaviour
             }
             if (MouseClickDown && Is_OnTexture)
             {
-                // Holds horizontal movement since last frame despite the name; Init_X is reset so
+                // Holds horizontal movement since last frame; Init_X is reset so
                 // each frame uses only its own change.
-                Diff_Y = Input.mousePosition.x - Init_X;
+                Diff_X = Input.mousePosition.x - Init_X;
                 Init_X = Input.mousePosition.x;
-                Offset = Diff_Y * 0.001f;
-                if (Diff_Y < 0.1f && Diff_Y > -0.1f)
+                Offset = Diff_X * 0.001f;
+                if (Diff_X < 0.1f && Diff_X > -0.1f)
                 {
                     isMoving = false;
                 }

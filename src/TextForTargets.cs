@@ -52,33 +52,33 @@ public class TextForTargets : MonoBehaviour {
     /// Each LoadTextN writes slot N-1 and tints its panel half grey and half transparent. Both
     /// arrays need at least N entries.
     /// </summary>
-    public void LoadText1(string TextToLoad1)
+    public void LoadText1(string TextToLoad)
     {
-        Text_Targets[0].text = TextToLoad1;
+        Text_Targets[0].text = TextToLoad;
         Tex_Panels[0].GetComponent<GUITexture>().color = new Color(0.5f,0.5f,0.5f,0.5f);
     }
 
-    public void LoadText2(string TextToLoad1)
+    public void LoadText2(string TextToLoad)
     {
-        Text_Targets[1].text = TextToLoad1;
+        Text_Targets[1].text = TextToLoad;
         Tex_Panels[1].GetComponent<GUITexture>().color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
     }
 
-    public void LoadText3(string TextToLoad1)
+    public void LoadText3(string TextToLoad)
     {
-        Text_Targets[2].text = TextToLoad1;
+        Text_Targets[2].text = TextToLoad;
         Tex_Panels[2].GetComponent<GUITexture>().color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
     }
 
-    public void LoadText4(string TextToLoad1)
+    public void LoadText4(string TextToLoad)
     {
-        Text_Targets[3].text = TextToLoad1;
+        Text_Targets[3].text = TextToLoad;
         Tex_Panels[3].GetComponent<GUITexture>().color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
     }
 
-    public void LoadText5(string TextToLoad1)
+    public void LoadText5(string TextToLoad)
     {
-        Text_Targets[4].text = TextToLoad1;
+        Text_Targets[4].text = TextToLoad;
         Tex_Panels[4].GetComponent<GUITexture>().color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
     }
 }

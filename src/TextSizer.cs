@@ -4,11 +4,11 @@ public class TextSizer : MonoBehaviour
 {
 
     public GUIText[] Texts;
-    int TextValue;
+    int ScreenWidth;
     public int Value;
     void Awake()
     {
-        TextValue = Screen.width;
+        ScreenWidth = Screen.width;
     }
     // Use this for initialization
     void Start()
@@ -17,7 +17,7 @@ public class TextSizer : MonoBehaviour
         for (int i = 0; i < Texts.Length; i++)
         {
             // Integer division: 1080 px with Value 30 gives 36. A Value of zero throws.
-            Texts[i].fontSize = TextValue / Value;
+            Texts[i].fontSize = ScreenWidth / Value;
         }
     }
 }

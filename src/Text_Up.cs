@@ -27,7 +27,7 @@ public class Text_Up : MonoBehaviour {
 	void Update () {
 	
 	}
-    public void TextUp(GUIText Text_Source,int String_ToShow)
+    public void TextUp(GUIText Text_Source,int Points_ToShow)
     {
         if (Text_Source != null)
         {
@@ -37,7 +37,7 @@ public class Text_Up : MonoBehaviour {
             // A zero-time fade snaps alpha back to full, so a fade left over from an earlier call
             // does not carry into this one.
             iTween.FadeTo(this.gameObject, iTween.Hash("alpha", 1, "time", 0, "delay", 0, "easetype", iTween.EaseType.linear));
-            GetComponent<GUIText>().text = "+" + String_ToShow.ToString();
+            GetComponent<GUIText>().text = "+" + Points_ToShow.ToString();
 
             iTween.FadeTo(this.gameObject, iTween.Hash("alpha", 0, "time", 1, "delay",0.1, "easetype", iTween.EaseType.linear));
             // The text rises 0.055 local units over one second while the fade above runs after a
@@ -49,7 +49,7 @@ public class Text_Up : MonoBehaviour {
     }
 
 
-    public void TextUpClone(GUIText Text_Source, int String_ToShow, Vector3 Pos)
+    public void TextUpClone(GUIText Text_Source, int Points_ToShow, Vector3 Pos)
     {
         if (Text_Source != null)
         {
@@ -57,7 +57,7 @@ public class Text_Up : MonoBehaviour {
             // makes a new object, and Clone keeps only the latest.
             Clone = (GameObject)Instantiate(MainText, Camera.main.WorldToViewportPoint(Pos), Quaternion.identity);
             Clone.gameObject.SetActive(true);
-            Clone.GetComponent<GUIText>().text = "+" + String_ToShow;
+            Clone.GetComponent<GUIText>().text = "+" + Points_ToShow;
             // Font scales with screen width: 1050 px wide gives size 30.
             Clone.GetComponent<GUIText>().fontSize = Screen.width / 35;
 
@@ -67,13 +67,13 @@ public class Text_Up : MonoBehaviour {
     }
 
 
-    public void TextUpClone2(GUIText Text_Source, int String_ToShow, Vector3 Pos)
+    public void TextUpClone2(GUIText Text_Source, int Points_ToShow, Vector3 Pos)
     {
         if (Text_Source != null)
         {
             Clone2 = (GameObject)Instantiate(MainText2, Camera.main.WorldToViewportPoint(Pos), Quaternion.identity);
             Clone2.gameObject.SetActive(true);
-            // Shows +1 whatever String_ToShow holds.
+            // Shows +1 whatever Points_ToShow holds.
             Clone2.GetComponent<GUIText>().text = "+1";
             Clone2.GetComponent<GUIText>().fontSize = Screen.width / 35;
 

@@ -14,7 +14,7 @@ public class Upgrade_Scroll : MonoBehaviour {
     public Camera Camera_DR;
     public Camera Camera_Popup;
     private float Diff_Y;
-    private float Init_X;
+    private float Init_Y;
     private float Offset;
     bool MouseClickDown;
     bool isMoving;
@@ -42,7 +42,7 @@ public class Upgrade_Scroll : MonoBehaviour {
                     }
                     // Stores the previous pointer y. Each held frame reads the change since the
                     // last frame.
-                    Init_X = Input.mousePosition.y;
+                    Init_Y = Input.mousePosition.y;
                     MouseClickDown = true;
                 }
                 if (Input.GetMouseButtonUp(0))
@@ -52,8 +52,8 @@ public class Upgrade_Scroll : MonoBehaviour {
                 }
                 if (MouseClickDown && Is_OnTexture)
                 {
-                    Diff_Y = Input.mousePosition.y - Init_X;
-                    Init_X = Input.mousePosition.y;
+                    Diff_Y = Input.mousePosition.y - Init_Y;
+                    Init_Y = Input.mousePosition.y;
                     // A 100 px drag gives an Offset of 0.1, which is then multiplied by
                     // SpeedScroll.
                     Offset = Diff_Y * 0.001f;

@@ -410,10 +410,7 @@ public class DinoCollider : MonoBehaviour
         // collision branches test.
         obj.gameObject.AddComponent<Rigidbody>();
         obj.gameObject.tag = "SecondHit";
-        obj.GetComponent<Rigidbody>().AddForce
-            (new Vector3(DinoController.myScript.DinoMovement.x,
-            DinoController.myScript.DinoMovement.y, DinoController.myScript.DinoMovement.z)
-            * speed);
+        obj.GetComponent<Rigidbody>().AddForce(DinoController.myScript.DinoMovement * speed);
 
         // After 3 s the body stops simulating where it lies. The "SecondHit" tag keeps it from
         // scoring again.

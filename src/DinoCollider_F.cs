@@ -28,13 +28,9 @@ public class DinoCollider_F : MonoBehaviour
     public GameObject Sound_Human;
     public GameObject Sound_Car;
     public Animator anim;
-    public DinoCollider_F()
-    {
-    }
-
     void Awake()
     {
-        DinoCollider_F.myScript = this;
+        myScript = this;
     }
 
     // Use this for initialization
@@ -108,7 +104,7 @@ public class DinoCollider_F : MonoBehaviour
 
             // The knock is the dinosaur's movement vector scaled by 30, so a stationary dinosaur
             // adds no push. Stags use 50.
-            Obj.rigidbody.AddForce(new Vector3(DinoController.myScript.DinoMovement.x, DinoController.myScript.DinoMovement.y, DinoController.myScript.DinoMovement.z) * 30);
+            Obj.rigidbody.AddForce(DinoController.myScript.DinoMovement * 30);
             if (ForestTaskScript.myScript.Count_Sheep > 0 && Count_Sheep <= ForestTaskScript.myScript.Count_Sheep)
             {
                 ForestTaskScript.myScript.TargetCountDone++;
@@ -136,7 +132,7 @@ public class DinoCollider_F : MonoBehaviour
             Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 100, Obj.transform.position);
             Count_Bear++;
 
-            Obj.rigidbody.AddForce(new Vector3(DinoController.myScript.DinoMovement.x, DinoController.myScript.DinoMovement.y, DinoController.myScript.DinoMovement.z) * 30);
+            Obj.rigidbody.AddForce(DinoController.myScript.DinoMovement * 30);
             if (ForestTaskScript.myScript.Count_Bear > 0 && Count_Bear <= ForestTaskScript.myScript.Count_Bear)
             {
                 ForestTaskScript.myScript.TargetCountDone++;
@@ -163,7 +159,7 @@ public class DinoCollider_F : MonoBehaviour
             Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 50, Obj.transform.position);
             Count_Stag++;
 
-            Obj.rigidbody.AddForce(new Vector3(DinoController.myScript.DinoMovement.x, DinoController.myScript.DinoMovement.y, DinoController.myScript.DinoMovement.z) * 50);
+            Obj.rigidbody.AddForce(DinoController.myScript.DinoMovement * 50);
             if (ForestTaskScript.myScript.Count_Stag > 0 && Count_Stag <= ForestTaskScript.myScript.Count_Stag)
             {
                 ForestTaskScript.myScript.TargetCountDone++;
@@ -185,7 +181,7 @@ public class DinoCollider_F : MonoBehaviour
             Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 100, Obj.transform.position);
             Count_Zebra++;
 
-            Obj.rigidbody.AddForce(new Vector3(DinoController.myScript.DinoMovement.x, DinoController.myScript.DinoMovement.y, DinoController.myScript.DinoMovement.z) * 30);
+            Obj.rigidbody.AddForce(DinoController.myScript.DinoMovement * 30);
             if (ForestTaskScript.myScript.Count_Zebra > 0 && Count_Zebra <= ForestTaskScript.myScript.Count_Zebra)
             {
                 ForestTaskScript.myScript.TargetCountDone++;
@@ -207,7 +203,7 @@ public class DinoCollider_F : MonoBehaviour
             Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 100, Obj.transform.position);
             Count_Cow++;
 
-            Obj.rigidbody.AddForce(new Vector3(DinoController.myScript.DinoMovement.x, DinoController.myScript.DinoMovement.y, DinoController.myScript.DinoMovement.z) * 30);
+            Obj.rigidbody.AddForce(DinoController.myScript.DinoMovement * 30);
             if (ForestTaskScript.myScript.Count_Cow > 0 && Count_Cow <= ForestTaskScript.myScript.Count_Cow)
             {
                 ForestTaskScript.myScript.TargetCountDone++;
@@ -266,7 +262,7 @@ public class DinoCollider_F : MonoBehaviour
                     Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 100, Obj.transform.position);
                     Count_Prasaaurolophs++;
 
-                    Obj.rigidbody.AddForce(new Vector3(DinoController.myScript.DinoMovement.x, DinoController.myScript.DinoMovement.y, DinoController.myScript.DinoMovement.z) * 30);
+                    Obj.rigidbody.AddForce(DinoController.myScript.DinoMovement * 30);
                     if (ForestTaskScript.myScript.Count_Prasaaurolophs > 0 && Count_Prasaaurolophs <= ForestTaskScript.myScript.Count_Prasaaurolophs)
                     {
                         ForestTaskScript.myScript.TargetCountDone++;
@@ -325,7 +321,7 @@ public class DinoCollider_F : MonoBehaviour
                     Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 100, Obj.transform.position);
                     Count_Ankylosaurus++;
 
-                    Obj.rigidbody.AddForce(new Vector3(DinoController.myScript.DinoMovement.x, DinoController.myScript.DinoMovement.y, DinoController.myScript.DinoMovement.z) * 30);
+                    Obj.rigidbody.AddForce(DinoController.myScript.DinoMovement * 30);
                     if (ForestTaskScript.myScript.Count_Ankylosaurus > 0 && Count_Ankylosaurus <= ForestTaskScript.myScript.Count_Ankylosaurus)
                     {
                         ForestTaskScript.myScript.TargetCountDone += 1;
@@ -383,7 +379,7 @@ public class DinoCollider_F : MonoBehaviour
                     Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 100, Obj.transform.position);
                     Count_Stegosaurus++;
 
-                    Obj.rigidbody.AddForce(new Vector3(DinoController.myScript.DinoMovement.x, DinoController.myScript.DinoMovement.y, DinoController.myScript.DinoMovement.z) * 30);
+                    Obj.rigidbody.AddForce(DinoController.myScript.DinoMovement * 30);
                     if (ForestTaskScript.myScript.Count_Stegosaurus > 0 && Count_Stegosaurus <= ForestTaskScript.myScript.Count_Stegosaurus)
                     {
                         ForestTaskScript.myScript.TargetCountDone += 1;
@@ -443,7 +439,7 @@ public class DinoCollider_F : MonoBehaviour
                     Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 100, Obj.transform.position);
                     Count_Apatosaurus++;
 
-                    Obj.rigidbody.AddForce(new Vector3(DinoController.myScript.DinoMovement.x, DinoController.myScript.DinoMovement.y, DinoController.myScript.DinoMovement.z) * 30);
+                    Obj.rigidbody.AddForce(DinoController.myScript.DinoMovement * 30);
                     if (ForestTaskScript.myScript.Count_Apatosaurus > 0 && Count_Apatosaurus <= ForestTaskScript.myScript.Count_Apatosaurus)
                     {
                         ForestTaskScript.myScript.TargetCountDone += 1;
@@ -506,7 +502,7 @@ public class DinoCollider_F : MonoBehaviour
         // The tag is changed before the push, so the object's next OnCollisionStay call can only
         // reach the SecondHit branch.
         obj.tag = "SecondHit";
-        obj.GetComponent<Rigidbody>().AddForce(new Vector3(DinoController.myScript.DinoMovement.x, DinoController.myScript.DinoMovement.y, DinoController.myScript.DinoMovement.z) * speed);
+        obj.GetComponent<Rigidbody>().AddForce(DinoController.myScript.DinoMovement * speed);
         // The second argument is a delay in seconds. Only the Rigidbody is destroyed, not the
         // object, so the tree or dinosaur stays in the scene.
         Destroy(obj.GetComponent<Rigidbody>(), 3);

@@ -55,7 +55,7 @@ public class Text_Up : MonoBehaviour {
         {
             // Viewport coordinates from 0 to 1 are the space a GUIText position uses. Each call
             // makes a new object, and Clone keeps only the latest.
-            Clone = (GameObject)Instantiate(MainText, Camera.main.WorldToViewportPoint(Pos), Quaternion.identity);
+            Clone = Instantiate(MainText, Camera.main.WorldToViewportPoint(Pos), Quaternion.identity);
             Clone.gameObject.SetActive(true);
             Clone.GetComponent<GUIText>().text = "+" + Points_ToShow;
             // Font scales with screen width: 1050 px wide gives size 30.
@@ -71,7 +71,7 @@ public class Text_Up : MonoBehaviour {
     {
         if (Text_Source != null)
         {
-            Clone2 = (GameObject)Instantiate(MainText2, Camera.main.WorldToViewportPoint(Pos), Quaternion.identity);
+            Clone2 = Instantiate(MainText2, Camera.main.WorldToViewportPoint(Pos), Quaternion.identity);
             Clone2.gameObject.SetActive(true);
             // Shows +1 whatever Points_ToShow holds.
             Clone2.GetComponent<GUIText>().text = "+1";

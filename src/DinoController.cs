@@ -8,7 +8,6 @@ using UnityStandardAssets.CrossPlatformInput;
 public class DinoController : MonoBehaviour
 {
 
-    private float v, h;
     public static DinoController myScript;
     Animation CurrentDinoAnim;
     Vector3 MoveDir;

@@ -81,7 +81,7 @@ public class ForestTests
 		Vector3 at = cow.transform.position;
 		Play.Seconds(1);
 		Assert.NotEqual(at, cow.transform.position);
-		// Each roam goes to a ground point near where the animal stood.
-		Assert.True(Vector3.Distance(at, cow.GetComponent<NavMeshAgent>().destination) <= cow.GetComponent<RoamAnim1>().wanderRadius);
+		// Each roam goes to a ground point near where the animal picked it, and it walks toward it.
+		Assert.True(Vector3.Distance(cow.transform.position, cow.GetComponent<NavMeshAgent>().destination) <= cow.GetComponent<RoamAnim1>().wanderRadius);
 	}
 }

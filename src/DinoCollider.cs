@@ -331,7 +331,7 @@ public class DinoCollider : MonoBehaviour
                 Sound_Human.GetComponent<AudioSource>().Play();
                 // The blood effect is parented to the person at local origin, so it follows the
                 // body.
-                BloodClone = Instantiate(BloodPart, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+                BloodClone = Instantiate(BloodPart, new Vector3(0, 0, 0), Quaternion.identity);
                 BloodClone.transform.parent = Obj.gameObject.transform;
                 BloodClone.transform.localPosition = Vector3.zero;
                 BloodClone.gameObject.SetActive(true);
@@ -361,7 +361,7 @@ public class DinoCollider : MonoBehaviour
                 Text_Up.myScript.TextUpClone(PlayArea.myScript.Text_Score, 25, Obj.transform.position);
                 Text_ScoreInGame.text = ScoreInGame.ToString();
                 Sound_Human.GetComponent<AudioSource>().Play();
-                BloodClone = Instantiate(BloodPart, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+                BloodClone = Instantiate(BloodPart, new Vector3(0, 0, 0), Quaternion.identity);
                 BloodClone.transform.parent = Obj.gameObject.transform;
                 BloodClone.transform.localPosition = Vector3.zero;
                 BloodClone.gameObject.SetActive(true);
